@@ -1,0 +1,94 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class MenuTests
+{
+    // Each test starts from an empty scene with the engine's defaults.
+    public MenuTests()
+    {
+        SceneManager.LoadScene("test");
+        Time.timeScale = 1f;
+        AudioListener.volume = 1f;
+    }
+
+    public static T Add<T>() where T : Component, new()
+    {
+        return new GameObject().AddComponent<T>();
+    }
+
+    [Fact]
+    public void TitleMenusShowCreditsAndOptionsWhileTheMainMenuStopsTakingInput()
+    {
+        GameManager game = Add<GameManager>();
+        game.mainMenu = Add<CanvasGroup>();
+        game.creditsMenu = Add<CanvasGroup>();
+        game.optionsMenu = Add<CanvasGroup>();
+
+        game.OpenCredits();
+        Assert.False(game.mainMenu.interactable || game.mainMenu.blocksRaycasts);
+        Assert.True(game.mainMenu.gameObject.activeSelf && game.creditsMenu.gameObject.activeSelf);
+        Assert.False(game.optionsMenu.gameObject.activeSelf);
+
+        game.OpenOptions();
+        Assert.False(game.creditsMenu.gameObject.activeSelf);
+        Assert.True(game.optionsMenu.gameObject.activeSelf);
+
+        game.GoBackToMainMenu();
+        Assert.True(game.mainMenu.interactable && game.mainMenu.blocksRaycasts && game.mainMenu.gameObject.activeSelf);
+        Assert.False(game.creditsMenu.gameObject.activeSelf || game.optionsMenu.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void PauseMenuFreezesTimeAndOptionsMenuLeavesIt()
+    {
+        InputManager input = Add<InputManager>();
+        input.pauseMenu = Add<CanvasGroup>();
+        input.optionsMenu = Add<CanvasGroup>();
+
+        input.OpenPauseMenu();
+        Assert.True(input.pauseMenu.gameObject.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+
+        input.CloseOptionsMenu();
+        Assert.False(input.optionsMenu.gameObject.activeSelf);
+        input.OpenOptionsMenu();
+        Assert.True(input.optionsMenu.gameObject.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+
+        input.ClosePauseMenu();
+        Assert.False(input.pauseMenu.gameObject.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+
+        input.OpenOptionsMenu();
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void SliderOneSetsTheVolumeAndAnotherLeavesIt()
+    {
+        SoundController sound = Add<SoundController>();
+        Slider slider = Add<Slider>();
+        slider.transform.parent = sound.transform;
+        slider.value = 0.4f;
+
+        sound.SetVolumeFromSlider(2);
+        Assert.Equal(1f, AudioListener.volume);
+
+        sound.SetVolumeFromSlider(1);
+        Assert.Equal(0.4f, AudioListener.volume);
+    }
+
+    [Fact]
+    public void ExitGameQuitsTheApplication()
+    {
+        bool quit = false;
+        Application.quitting = () => quit = true;
+
+        Add<GameManager>().ExitGame();
+        Assert.True(quit);
+    }
+}
