@@ -16,6 +16,11 @@ public class InputManager : MonoBehaviour
 
     public static InputManager instance;
 
+    void Awake()
+    {
+        instance = this;
+    }
+
     /// <summary>
     /// The intro pauses the game and stays paused until CloseIntroMenu sets timeScale back to 1.
     /// </summary>

@@ -5,11 +5,14 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class MenuTests
+public class GameTests
 {
+    string loaded;
+
     // Each test starts from an empty scene with the engine's defaults.
-    public MenuTests()
+    public GameTests()
     {
+        SceneManager.sceneLoaded = scene => loaded = scene;
         SceneManager.LoadScene("test");
         Time.timeScale = 1f;
         AudioListener.volume = 1f;
@@ -90,5 +93,37 @@ public class MenuTests
 
         Add<GameManager>().ExitGame();
         Assert.True(quit);
+    }
+
+    [Fact]
+    public void StartGameFreezesTimePlaysTheMusicAndLoadsTheScene()
+    {
+        InputManager input = Add<InputManager>();
+        input.mainMusic = Add<AudioSource>();
+        input.laughter = Add<AudioSource>();
+        Add<SceneController>();
+
+        Add<GameManager>().StartGame("MINIGAME");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(input.mainMusic.isPlaying && input.laughter.isPlaying);
+        Assert.Equal("MINIGAME", loaded);
+    }
+
+    [Fact]
+    public void RestartAndChangeScenePauseAndLoadThroughTheSceneController()
+    {
+        Add<InputManager>();
+        Add<SceneController>();
+        GameManager game = Add<GameManager>();
+
+        game.Restart();
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal("MINIGAME", loaded);
+
+        Time.timeScale = 1f;
+        Add<SceneController>();
+        game.ChangeScene("MainMenu");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal("MainMenu", loaded);
     }
 }
