@@ -13,6 +13,12 @@ public class PlayerController : MonoBehaviour
     public GameObject tomatoSquish;
     public AudioSource tomatoSound;
 
+    void Update()
+    {
+        Movement();
+        LimitMovement();
+    }
+
     /// <summary>
     /// Clamps only local position, so limits are relative to the parent; call after Movement so a
     /// step past a limit is undone in the same frame.

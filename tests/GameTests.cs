@@ -126,4 +126,52 @@ public class GameTests
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal("MainMenu", loaded);
     }
+
+    static PlayerController Player()
+    {
+        PlayerController player = Add<PlayerController>();
+        player.floor = new GameObject().transform;
+        player.velocidad = 5f;
+        player.limitX = 1f;
+        player.limitZfront = 1f;
+        player.limitZback = -2f;
+        return player;
+    }
+
+    static void Frames(PlayerController player, int count, float horizontal, float vertical)
+    {
+        Input.axes["Horizontal"] = horizontal;
+        Input.axes["Vertical"] = vertical;
+        for (int i = 0; i < count; i++)
+        {
+            player.gameObject.SendMessage("Update");
+        }
+    }
+
+    [Fact]
+    public void AFrameMovesByTheSignOfEachAxisUnlessPaused()
+    {
+        PlayerController player = Player();
+        float step = player.velocidad * Time.deltaTime;
+
+        Frames(player, 1, 0.1f, -1f);
+        Assert.Equal(new Vector3(step, 0f, -step), player.transform.localPosition);
+
+        Time.timeScale = 0f;
+        Frames(player, 10, 1f, 1f);
+        Assert.Equal(new Vector3(step, 0f, -step), player.transform.localPosition);
+    }
+
+    [Fact]
+    public void FramesStopAtEachLimitAndOnTheFloor()
+    {
+        PlayerController player = Player();
+        player.floor.localPosition = new Vector3(0f, 0.5f, 0f);
+
+        Frames(player, 100, -1f, -1f);
+        Assert.Equal(new Vector3(-1f, 0.5f, -2f), player.transform.localPosition);
+
+        Frames(player, 100, 1f, 1f);
+        Assert.Equal(new Vector3(1f, 0.5f, 1f), player.transform.localPosition);
+    }
 }
