@@ -21,6 +21,15 @@ public class GameManager : MonoBehaviour
 
     public static GameManager instance;
 
+    void Start()
+    {
+        if (!hasDisplayedIntro)
+        {
+            InputManager.instance.ShowIntro();
+            hasDisplayedIntro = true;
+        }
+    }
+
     public void Restart()
     {
         // Time is frozen before the reload, so the new scene starts with timeScale 0 until

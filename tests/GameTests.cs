@@ -174,4 +174,25 @@ public class GameTests
         Frames(player, 100, 1f, 1f);
         Assert.Equal(new Vector3(1f, 0.5f, 1f), player.transform.localPosition);
     }
+
+    [Fact]
+    public void StartShowsTheIntroOnceUntilItIsClosed()
+    {
+        InputManager input = Add<InputManager>();
+        input.introMenu = Add<CanvasGroup>();
+        input.laughter = Add<AudioSource>();
+        input.introMenu.gameObject.SetActive(false);
+        GameManager game = Add<GameManager>();
+
+        game.gameObject.SendMessage("Start");
+        Assert.True(input.introMenu.gameObject.activeSelf && input.laughter.isPlaying);
+        Assert.Equal(0f, Time.timeScale);
+
+        input.CloseIntroMenu();
+        Assert.False(input.introMenu.gameObject.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+
+        game.gameObject.SendMessage("Start");
+        Assert.False(input.introMenu.gameObject.activeSelf);
+    }
 }
