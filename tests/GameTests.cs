@@ -15,12 +15,16 @@ public class GameTests
         SceneManager.sceneLoaded = scene => loaded = scene;
         SceneManager.LoadScene("test");
         Time.timeScale = 1f;
-        AudioListener.volume = 1f;
     }
 
-    public static T Add<T>() where T : Component, new()
+    static T Add<T>() where T : Component, new()
     {
         return new GameObject().AddComponent<T>();
+    }
+
+    static bool Shown(CanvasGroup menu)
+    {
+        return menu.gameObject.activeSelf;
     }
 
     [Fact]
@@ -30,19 +34,19 @@ public class GameTests
         game.mainMenu = Add<CanvasGroup>();
         game.creditsMenu = Add<CanvasGroup>();
         game.optionsMenu = Add<CanvasGroup>();
-
-        game.OpenCredits();
-        Assert.False(game.mainMenu.interactable || game.mainMenu.blocksRaycasts);
-        Assert.True(game.mainMenu.gameObject.activeSelf && game.creditsMenu.gameObject.activeSelf);
-        Assert.False(game.optionsMenu.gameObject.activeSelf);
+        game.GoBackToMainMenu();
 
         game.OpenOptions();
-        Assert.False(game.creditsMenu.gameObject.activeSelf);
-        Assert.True(game.optionsMenu.gameObject.activeSelf);
+        Assert.False(game.mainMenu.interactable || game.mainMenu.blocksRaycasts || Shown(game.creditsMenu));
+        Assert.True(Shown(game.mainMenu) && Shown(game.optionsMenu));
+
+        game.OpenCredits();
+        Assert.False(Shown(game.optionsMenu));
+        Assert.True(Shown(game.creditsMenu));
 
         game.GoBackToMainMenu();
-        Assert.True(game.mainMenu.interactable && game.mainMenu.blocksRaycasts && game.mainMenu.gameObject.activeSelf);
-        Assert.False(game.creditsMenu.gameObject.activeSelf || game.optionsMenu.gameObject.activeSelf);
+        Assert.True(game.mainMenu.interactable && game.mainMenu.blocksRaycasts && Shown(game.mainMenu));
+        Assert.False(Shown(game.creditsMenu) || Shown(game.optionsMenu));
     }
 
     [Fact]
@@ -51,23 +55,18 @@ public class GameTests
         InputManager input = Add<InputManager>();
         input.pauseMenu = Add<CanvasGroup>();
         input.optionsMenu = Add<CanvasGroup>();
+        input.ClosePauseMenu();
 
         input.OpenPauseMenu();
-        Assert.True(input.pauseMenu.gameObject.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
-
         input.CloseOptionsMenu();
-        Assert.False(input.optionsMenu.gameObject.activeSelf);
+        Assert.Equal((true, false, 0f), (Shown(input.pauseMenu), Shown(input.optionsMenu), Time.timeScale));
+
         input.OpenOptionsMenu();
-        Assert.True(input.optionsMenu.gameObject.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal((true, 0f), (Shown(input.optionsMenu), Time.timeScale));
 
         input.ClosePauseMenu();
-        Assert.False(input.pauseMenu.gameObject.activeSelf);
-        Assert.Equal(1f, Time.timeScale);
-
         input.OpenOptionsMenu();
-        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal((false, 1f), (Shown(input.pauseMenu), Time.timeScale));
     }
 
     [Fact]
@@ -77,6 +76,7 @@ public class GameTests
         Slider slider = Add<Slider>();
         slider.transform.parent = sound.transform;
         slider.value = 0.4f;
+        AudioListener.volume = 1f;
 
         sound.SetVolumeFromSlider(2);
         Assert.Equal(1f, AudioListener.volume);
@@ -96,46 +96,44 @@ public class GameTests
     }
 
     [Fact]
-    public void StartGameFreezesTimePlaysTheMusicAndLoadsTheScene()
+    public void StartGameRestartAndChangeScenePauseAndLoadThroughTheSceneController()
     {
         InputManager input = Add<InputManager>();
         input.mainMusic = Add<AudioSource>();
         input.laughter = Add<AudioSource>();
-        Add<SceneController>();
-
-        Add<GameManager>().StartGame("MINIGAME");
-        Assert.Equal(0f, Time.timeScale);
-        Assert.True(input.mainMusic.isPlaying && input.laughter.isPlaying);
-        Assert.Equal("MINIGAME", loaded);
-    }
-
-    [Fact]
-    public void RestartAndChangeScenePauseAndLoadThroughTheSceneController()
-    {
-        Add<InputManager>();
-        Add<SceneController>();
         GameManager game = Add<GameManager>();
+        Add<SceneController>();
 
+        game.StartGame("MINIGAME");
+        Assert.True(input.mainMusic.isPlaying && input.laughter.isPlaying);
+        Assert.Equal(("MINIGAME", 0f), (loaded, Time.timeScale));
+
+        loaded = null;
+        Add<SceneController>();
         game.Restart();
-        Assert.Equal(0f, Time.timeScale);
-        Assert.Equal("MINIGAME", loaded);
+        Assert.Equal(("MINIGAME", 0f), (loaded, Time.timeScale));
 
         Time.timeScale = 1f;
         Add<SceneController>();
         game.ChangeScene("MainMenu");
-        Assert.Equal(0f, Time.timeScale);
-        Assert.Equal("MainMenu", loaded);
+        Assert.Equal(("MainMenu", 0f), (loaded, Time.timeScale));
     }
 
-    static PlayerController Player()
+    [Fact]
+    public void StartShowsTheIntroOnceUntilItIsClosed()
     {
-        PlayerController player = Add<PlayerController>();
-        player.floor = new GameObject().transform;
-        player.velocidad = 5f;
-        player.limitX = 1f;
-        player.limitZfront = 1f;
-        player.limitZback = -2f;
-        return player;
+        InputManager input = Add<InputManager>();
+        input.introMenu = Add<CanvasGroup>();
+        input.laughter = Add<AudioSource>();
+        input.introMenu.gameObject.SetActive(false);
+        GameManager game = Add<GameManager>();
+
+        game.gameObject.SendMessage("Start");
+        Assert.Equal((true, true, 0f), (Shown(input.introMenu), input.laughter.isPlaying, Time.timeScale));
+
+        input.CloseIntroMenu();
+        game.gameObject.SendMessage("Start");
+        Assert.Equal((false, 1f), (Shown(input.introMenu), Time.timeScale));
     }
 
     static void Frames(PlayerController player, int count, float horizontal, float vertical)
@@ -149,50 +147,28 @@ public class GameTests
     }
 
     [Fact]
-    public void AFrameMovesByTheSignOfEachAxisUnlessPaused()
+    public void EachFrameMovesThePlayerByTheAxesSignsWithinItsLimitsUnlessPaused()
     {
-        PlayerController player = Player();
+        PlayerController player = Add<PlayerController>();
+        player.floor = new GameObject().transform;
+        player.floor.localPosition = new Vector3(0f, 0.5f, 0f);
+        player.velocidad = 5f;
+        player.limitX = 1f;
+        player.limitZfront = 1f;
+        player.limitZback = -2f;
         float step = player.velocidad * Time.deltaTime;
 
         Frames(player, 1, 0.1f, -1f);
-        Assert.Equal(new Vector3(step, 0f, -step), player.transform.localPosition);
-
-        Time.timeScale = 0f;
-        Frames(player, 10, 1f, 1f);
-        Assert.Equal(new Vector3(step, 0f, -step), player.transform.localPosition);
-    }
-
-    [Fact]
-    public void FramesStopAtEachLimitAndOnTheFloor()
-    {
-        PlayerController player = Player();
-        player.floor.localPosition = new Vector3(0f, 0.5f, 0f);
+        Assert.Equal(new Vector3(step, 0.5f, -step), player.transform.localPosition);
 
         Frames(player, 100, -1f, -1f);
         Assert.Equal(new Vector3(-1f, 0.5f, -2f), player.transform.localPosition);
 
         Frames(player, 100, 1f, 1f);
         Assert.Equal(new Vector3(1f, 0.5f, 1f), player.transform.localPosition);
-    }
 
-    [Fact]
-    public void StartShowsTheIntroOnceUntilItIsClosed()
-    {
-        InputManager input = Add<InputManager>();
-        input.introMenu = Add<CanvasGroup>();
-        input.laughter = Add<AudioSource>();
-        input.introMenu.gameObject.SetActive(false);
-        GameManager game = Add<GameManager>();
-
-        game.gameObject.SendMessage("Start");
-        Assert.True(input.introMenu.gameObject.activeSelf && input.laughter.isPlaying);
-        Assert.Equal(0f, Time.timeScale);
-
-        input.CloseIntroMenu();
-        Assert.False(input.introMenu.gameObject.activeSelf);
-        Assert.Equal(1f, Time.timeScale);
-
-        game.gameObject.SendMessage("Start");
-        Assert.False(input.introMenu.gameObject.activeSelf);
+        Time.timeScale = 0f;
+        Frames(player, 10, -1f, -1f);
+        Assert.Equal(new Vector3(1f, 0.5f, 1f), player.transform.localPosition);
     }
 }
