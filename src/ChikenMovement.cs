@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds only a speed value, which the shown code never reads.
+/// Holds only a speed value, which no script reads.
 /// </summary>
 public class ChikenMovement : MonoBehaviour
 {
