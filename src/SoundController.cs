@@ -9,7 +9,10 @@ public class SoundController : MonoBehaviour
     /// </summary>
     public void SetVolume(int source, string playerPrefsText, float volume)
     {
-        AudioListener.volume = source == 1 ? volume : AudioListener.volume;
+        if (source == 1)
+        {
+            AudioListener.volume = volume;
+        }
     }
 
     public void SetVolumeFromSlider(int sliderPos)
